@@ -54,6 +54,8 @@ public class MainMenu : MonoBehaviour {
 	}
     public void Exit()
     {
+		playClickSound ();
+		exitdialoge.SetActive (true);
     }
 
 	public void ExitDialogYesButton(){
