@@ -1,23 +1,15 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
+using static Scenes;
 
 public class MenuTests : SceneTest {
 	MainMenu menu;
 
 	public MenuTests () {
-		var menuObject = Make ();
-		menuObject.AddComponent<AudioSource> ();
-		menu = menuObject.AddComponent<MainMenu> ();
-		menu.Loading = Make (active: false);
-		menu.VehicleSelction = Make (active: false);
-		menu.vehicleselectionscript = Make (active: false);
-		menu.MainMenupanel = Make ();
-		menu.mainmenuscript = Make ();
-		menu.exitdialoge = Make (active: false);
-		menu.vcam = Make (active: false);
-		menu.mcam = Make ();
+		menu = Scenes.MainMenu ();
 		MonoBehaviour.Step (0.02f);
 	}
 
@@ -70,5 +62,26 @@ public class MenuTests : SceneTest {
 		Assert.Equal (new [] { "ACTION_SEND", "text/plain", "EXTRA_SUBJECT|" + subject, "EXTRA_TEXT|" + link }, intent);
 		share.OniOSTextSharingClick ();
 		Assert.Equal ("mailto:?subject=" + Uri.EscapeDataString (subject) + "&body=" + Uri.EscapeDataString (link), Application.openedURL);
+	}
+
+	[Fact]
+	public void FreeModeLoadsItsSceneAfterOneSecondCareerAndBackSwapThePanels () {
+		var modes = Make ().AddComponent<ModeSelectionscript> ();
+		foreach (var field in typeof (ModeSelectionscript).GetFields ())
+			field.SetValue (modes, Make (active: false));
+		modes.CareerMode ();
+		MonoBehaviour.Step (1f);
+		Assert.True (modes.LevelSS.activeSelf && modes.LevelSP.activeSelf);
+		Assert.False (modes.Loading.activeSelf);
+		modes.ModeSS.SetActive (true);
+		modes.back ();
+		MonoBehaviour.Step (1f);
+		Assert.True (modes.VehicleSS.activeSelf && modes.VehicleSP.activeSelf);
+		Assert.False (modes.ModeSS.activeSelf);
+		modes.FreeMode ();
+		MonoBehaviour.Step (0.5f);
+		Assert.Equal ("Test", SceneManager.GetActiveScene ().name);
+		MonoBehaviour.Step (0.5f);
+		Assert.Equal ("FreeMode", SceneManager.GetActiveScene ().name);
 	}
 }

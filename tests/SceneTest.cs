@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 // The stand-in's state is static, so the tests run one at a time.
 [assembly: Xunit.CollectionBehavior (DisableTestParallelization = true)]
 
-// Each test starts in a fresh scene and builds the objects it needs, wired as the Inspector would.
+// Each test starts in a fresh scene and builds what it needs with the example's Scenes.
 public abstract class SceneTest {
 	protected HudCameraScript hud;
 	protected Level level;
@@ -16,26 +16,10 @@ public abstract class SceneTest {
 		Input.held.Clear ();
 	}
 
-	protected static GameObject Make (string tag = "Untagged", bool active = true) {
-		return new GameObject { tag = tag, activeSelf = active };
-	}
-
-	// Level 1 of three checkpoints, the first one shown, and a car holding the level's scripts.
 	protected void BuildLevel () {
-		PlayerPrefs.SetInt ("Level", 1);
-		hud = Make ().AddComponent<HudCameraScript> ();
-		hud.Loader = Make (active: false);
-		Make ().transform.SetParent (hud.Loader.transform);
-		level = new Level { checkPoints = new Transform [3], EndPoint = Make ("EndPoint", false).transform };
-		for (int i = 0; i < 3; i++)
-			level.checkPoints [i] = Make ("CheckPoint", i == 0).transform;
-		hud.levels = new [] { level };
-		Make ().AddComponent<Respawning> ();
-		car = Make ();
-		car.AddComponent<AudioSource> ();
-		car.AddComponent<LookAtCheckPoint> ();
-		car.AddComponent<PlayerTriger> ().RotateCar = Make ();
-		car.GetComponent<PlayerTriger> ().CPText = Make (active: false).AddComponent<UnityEngine.UI.Text> ();
+		car = Scenes.Level1 ();
+		hud = HudCameraScript.instance;
+		level = hud.levels [0];
 		MonoBehaviour.Step (0.02f);
 	}
 
