@@ -110,7 +110,7 @@ public class PlayerTriger : MonoBehaviour
 
         if (other.gameObject.tag == "GameOver")
         {
-            slowmotion();
+            StartCoroutine(slowmotion());
             PlayerPrefs.SetInt("Earning", 0);
             PlayerPrefs.SetInt("Time", 0);
 
