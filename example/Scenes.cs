@@ -31,7 +31,7 @@ public static class Scenes {
 		hud.Loader = Make (active: false);
 		Make ().transform.SetParent (hud.Loader.transform);
 		var level = new Level { checkPoints = new Transform [3], EndPoint = Make ("EndPoint", false).transform };
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < level.checkPoints.Length; i++)
 			level.checkPoints [i] = Make ("CheckPoint", i == 0).transform;
 		hud.levels = new [] { level };
 		Make ().AddComponent<Respawning> ();
